@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain marker component with no behaviour.
+/// </summary>
+public class Engel : MonoBehaviour
+{
+}
