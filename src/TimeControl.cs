@@ -26,7 +26,7 @@ public class TimeControl : MonoBehaviour
             TimeBar.gameObject.SetActive(false);
             // While the timer is stopped, keep the full time of the current red level so the next
             // start begins with a full bar.
-            LastTime = RedLevelTime[Levels.LastRedLevel];
+            LastTime = RedLevelTime[Levels.LastRedLevel - 1];
         }
     }
     public void RedTimeFlow()
@@ -38,7 +38,7 @@ public class TimeControl : MonoBehaviour
             Debug.Log(LastTime);
 
             // Bar width is the remaining fraction, e.g. 5 of 20 seconds gives an x-scale of 0.25.
-            TimeBar.transform.localScale = new Vector3((LastTime / RedLevelTime[Levels.LastRedLevel]) , 1, 1); 
+            TimeBar.transform.localScale = new Vector3((LastTime / RedLevelTime[Levels.LastRedLevel - 1]) , 1, 1); 
 
 
         }
@@ -50,8 +50,8 @@ public class TimeControl : MonoBehaviour
     }
     public void UI_LastTimeEmpty()
     {
-        // RedLevelTime needs an entry for every LastRedLevel index.
-        LastTime = RedLevelTime[Levels.LastRedLevel];
+        // LastRedLevel is 1-based, so the current red level's time is at LastRedLevel - 1.
+        LastTime = RedLevelTime[Levels.LastRedLevel - 1];
         TimeBar.gameObject.SetActive(false);
     }
 }
