@@ -15,7 +15,7 @@ public class Scenes
     public const int CarCount = 3;
     public const int VariantCount = 2;
     public static readonly string[] Slots = { "FrontBumber", "RearBumber", "SideBumber", "Spoiler", "Roof", "Mask" };
-    public static readonly float[] CarPrices = { 0f, 5000f, 50000f };
+    public static readonly float[] CarPrices = { 0f, 3000f, 50000f };
     public static readonly float[] WheelPrices = { 0f, 800f, 1600f };
     public static readonly float[] RedLevelTimes = { 20f, 15f };
     public static readonly Vector3[] RedPositions = { new Vector3(100f, 0f, 0f), new Vector3(100f, 0f, 60f) };
