@@ -11,12 +11,18 @@ using UnityEngine.UI;
 public class Host
 {
     public const float FrameSeconds = 1f / 30f;
+    private int sceneLoads;
 
     public Host()
     {
-        PlayerLoop.SceneBuilder = new Scenes().Build;
+        Scenes scenes = new Scenes();
+        PlayerLoop.SceneBuilder = sceneName =>
+        {
+            sceneLoads++;
+            scenes.Build(sceneName);
+        };
         PlayerLoop.LoadScene("Scenes/Garage");
-        PlayerLoop.Frame(FrameSeconds);
+        Frame(FrameSeconds);
     }
 
     public static void Main()
@@ -48,7 +54,7 @@ public class Host
                     string[] counts = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                     for (int i = 0; i < int.Parse(counts[0]); i++)
                     {
-                        PlayerLoop.Frame(counts.Length > 1 ? Number(counts[1]) : FrameSeconds);
+                        Frame(counts.Length > 1 ? Number(counts[1]) : FrameSeconds);
                     }
                     return;
                 case "stay":
@@ -80,7 +86,7 @@ public class Host
                     Application.internetReachability = arg == "on" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
                     break;
                 case "show":
-                    PlayerLoop.Frame(FrameSeconds);
+                    Frame(FrameSeconds);
                     Show();
                     return;
                 default:
@@ -92,7 +98,20 @@ public class Host
         {
             Console.WriteLine("host: can't do \"" + line.Trim() + "\": " + exception.Message);
         }
-        PlayerLoop.Frame(FrameSeconds);
+        Frame(FrameSeconds);
+    }
+
+    /// <summary>
+    /// Runs a frame; a scene loaded at its end gets its first frame too, as the player sees it.
+    /// </summary>
+    private void Frame(float seconds)
+    {
+        int loadsBefore = sceneLoads;
+        PlayerLoop.Frame(seconds);
+        if (sceneLoads != loadsBefore)
+        {
+            PlayerLoop.Frame(FrameSeconds);
+        }
     }
 
     /// <summary>

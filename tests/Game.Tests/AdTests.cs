@@ -12,7 +12,7 @@ public class AdTests : GameTest
         Assert.Equal(1, Count("FullscreenAd: onReceiveAd"));
         Assert.Equal(1, Count("RewardVideo: onReceiveAd"));
 
-        Do("MainButtons.OpenMenuScane", "frames 1");
+        Do("MainButtons.OpenMenuScane");
         Assert.Equal(1, Count("StartApp: init"));
         Assert.Equal(1, Count("FullscreenAd: onReceiveAd"));
     }
@@ -90,7 +90,7 @@ public class AdTests : GameTest
         Do("frames 1 1");
         Assert.Equal("04:59", Find<OdulluReklamZamani>().TextSaniyesi.text);
 
-        Do("MainButtons.OpenMenuScane", "frames 1");
+        Do("MainButtons.OpenMenuScane");
         Assert.False(Shown("RewardButton"));
         Assert.Equal("05:00", Find<OdulluReklamZamani>().TextSaniyesi.text);
         Do("frames 300 1");

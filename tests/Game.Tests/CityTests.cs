@@ -24,6 +24,9 @@ public class CityTests : GameTest
         Assert.True(Shown("Car1Mask1") && !Shown("Car1Mask0"));
         Assert.Equal(1, Find<VehicleManager>().defaultVehicle);
         Assert.Same(Object("Car1").transform, Find<MinimapUI>().Target);
+        Do("MainButtons.OpenMenuScane");
+        Assert.Equal(new[] { "Car1" }, ActiveCars());
+        Assert.True(Shown("Car1Mask1") && !Shown("Car1Mask0"));
     }
 
     [Fact]
@@ -143,6 +146,7 @@ public class CityTests : GameTest
         Play("White");
         Do("touch Obstacle");
         Assert.True(Shown("WhiteLevel1"));
+        Assert.False(LevelControl.Retry);
         Do("Levels.UI_RetryLevel");
         Assert.False(Shown("WhiteLevel1"));
         Assert.True(Shown("WhiteMissionArea"));

@@ -94,6 +94,6 @@ public abstract class GameTest
     protected static void ToCity(params string[] garageCommands)
     {
         Do(garageCommands);
-        Do("SceneLoad.UI_EVENT_CityScaneLoad", "frames 1");
+        Do("SceneLoad.UI_EVENT_CityScaneLoad");
     }
 }

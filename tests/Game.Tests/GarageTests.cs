@@ -25,7 +25,7 @@ public class GarageTests : GameTest
 
         Do("CarSelect.UI_EVENT_Right", "CarSelect.CarBuy", "ButtonsController.UI_EVENT_RoofPanelOpen", "CarSelect.RoofModified 1", "CarSelect.PartBuy",
             "ButtonsController.UI_EVENT_WheelPanelOpen", "CarSelect.WheelModified 2", "CarSelect.PartBuy",
-            "color 0 1 0", "CarSelect.UI_EVENT_Click_BuyColor", "color 1 1 0", "MainButtons.OpenMenuScane", "frames 1");
+            "color 0 1 0", "CarSelect.UI_EVENT_Click_BuyColor", "color 1 1 0", "MainButtons.OpenMenuScane");
 
         CarModified car = Find<CarSelect>().Cars[1];
         Assert.Equal(new[] { "Car1" }, ActiveCars());
@@ -230,7 +230,7 @@ public class GarageTests : GameTest
         Assert.True(Shown("ReklamPaneli") && !Shown("ReklamYokUyari"));
         Assert.Equal(1, Count("Var"));
 
-        Do("network off", "MainButtons.OpenMenuScane", "frames 1", "MainButtons.ReklamPaneliAcKapa");
+        Do("network off", "MainButtons.OpenMenuScane", "MainButtons.ReklamPaneliAcKapa");
         Assert.True(Shown("ReklamYokUyari") && !Shown("ReklamPaneli"));
         Assert.Equal(1, Count("Yok"));
     }

@@ -17,7 +17,7 @@ public class PlayGamesTests : GameTest
     [Fact]
     public void S1_PlayGamesIsActivatedOncePerRun()
     {
-        Do("MainButtons.OpenMenuScane", "frames 1");
+        Do("MainButtons.OpenMenuScane");
 
         Assert.IsType<PlayGamesPlatform>(Social.Active);
         Assert.True(Count("Social Account: PlayGamesPlatform.Activate()") <= 1);
