@@ -51,11 +51,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object

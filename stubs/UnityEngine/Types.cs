@@ -62,11 +62,6 @@ namespace UnityEngine
         {
             return ((Color32)this).GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
     }
 
     public struct Color32
