@@ -57,6 +57,7 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         internal readonly List<Component> components = new List<Component>();
+        internal bool inScene = true;
 
         public GameObject(string name)
         {
@@ -214,6 +215,7 @@ namespace UnityEngine
         internal void Remove(bool destroy)
         {
             PlayerLoop.Objects.Remove(this);
+            inScene = false;
             if (destroy)
             {
                 PlayerLoop.Coroutines.RemoveAll(routine => routine.Owner.gameObject == this);

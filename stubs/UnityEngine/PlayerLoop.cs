@@ -40,6 +40,10 @@ namespace UnityEngine
         /// </summary>
         public static void LoadScene(string sceneName)
         {
+            foreach (GameObject gameObject in Objects)
+            {
+                gameObject.inScene = false;
+            }
             Objects.Clear();
             Coroutines.Clear();
             SceneName = sceneName;
@@ -112,7 +116,7 @@ namespace UnityEngine
 
         private static bool IsRunning(MonoBehaviour behaviour)
         {
-            return behaviour.enabled && behaviour.gameObject.activeInHierarchy && Objects.Contains(behaviour.gameObject);
+            return behaviour.enabled && behaviour.gameObject.activeInHierarchy && behaviour.gameObject.inScene;
         }
 
         internal static void Step(Routine routine)
