@@ -132,10 +132,7 @@ public class Scenes
         errorMessage._PanelManager = panels;
         errorMessage._Text = Add<Text>("MessageText", messagePanel.transform);
 
-        Add<SceneLoad>("SceneLoad").Loading = Make("Loading", null, false);
-        MainButtons mainButtons = Add<MainButtons>("MainButtons");
-        mainButtons.ReklamPaneli = Make("ReklamPaneli", null, false);
-        mainButtons.ReklamYokUyari = Make("ReklamYokUyari", null, false);
+        SceneButtons();
 
         Add<AdManager>("AdManager");
         RewardVideoWatch rewardVideo = Add<RewardVideoWatch>("RewardVideoWatch");
@@ -213,10 +210,7 @@ public class Scenes
         bars.WhiteLevelText = Add<Text>("WhiteLevelText");
 
         Add<MoneyControl>("MoneyControl").MoneyText = Add<Text>("MoneyText");
-        Add<SceneLoad>("SceneLoad").Loading = Make("Loading", null, false);
-        MainButtons mainButtons = Add<MainButtons>("MainButtons");
-        mainButtons.ReklamPaneli = Make("ReklamPaneli", null, false);
-        mainButtons.ReklamYokUyari = Make("ReklamYokUyari", null, false);
+        SceneButtons();
         Add<SocialAccountManager>("SocialAccountManager");
         GameObject obstacle = Add<Engel>("Obstacle").gameObject;
         obstacle.tag = "Engel";
@@ -224,6 +218,18 @@ public class Scenes
         GameObject trafficCar = Make("TrafficCar");
         trafficCar.tag = "TrafficCar";
         trafficCar.AddComponent<Collider>();
+    }
+
+    /// <summary>
+    /// What both scenes hold: the scene loader with its loading screen, and the main buttons with
+    /// the ad panel and the no-ad warning.
+    /// </summary>
+    private static void SceneButtons()
+    {
+        Add<SceneLoad>("SceneLoad").Loading = Make("Loading", null, false);
+        MainButtons mainButtons = Add<MainButtons>("MainButtons");
+        mainButtons.ReklamPaneli = Make("ReklamPaneli", null, false);
+        mainButtons.ReklamYokUyari = Make("ReklamYokUyari", null, false);
     }
 
     /// <summary>
