@@ -57,12 +57,20 @@ public abstract class GameTest
 
     protected static GameObject Object(string name)
     {
-        return PlayerLoop.SceneObjects.First(gameObject => gameObject.name == name || gameObject.name == name + "(Clone)");
+        return PlayerLoop.SceneObjects.First(gameObject => Named(gameObject, name));
     }
 
     protected static bool Shown(string name)
     {
-        return PlayerLoop.SceneObjects.Any(gameObject => (gameObject.name == name || gameObject.name == name + "(Clone)") && gameObject.activeInHierarchy);
+        return PlayerLoop.SceneObjects.Any(gameObject => Named(gameObject, name) && gameObject.activeInHierarchy);
+    }
+
+    /// <summary>
+    /// The object of that name, or an instance of it, "name(Clone)".
+    /// </summary>
+    private static bool Named(GameObject gameObject, string name)
+    {
+        return gameObject.name == name || gameObject.name == name + "(Clone)";
     }
 
     protected static string[] ActiveCars()
