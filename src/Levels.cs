@@ -231,18 +231,18 @@ public static bool c = false;
             MoneyControl.BolumParasiEkle(Ucretler[LastRedLevel-1].RedLevelUcreti);
             // BolumParasiEkle does not persist or refresh the text, so money is saved here.
             PlayerPrefs.SetFloat("Money", MoneyControl.Money);
-            LastRedLevel++;
+            LastRedLevel = _MapResources.NextLevelIndex(LastRedLevel-1)+1;
             Debug.Log(LastRedLevel);
             Save();
-            // The counter has already been incremented, so the area moves to the next level's
-            // position; for level 3, index 3 is the fourth position.
+            // The counter has already moved on (after the last level it wraps round to the first),
+            // so the area moves to the next level's position; for level 3, index 3 is the fourth.
             _MapResources.MoveRedMissionAreaTo(LastRedLevel-1);
         }
         else if (LevelMod == "Yellow")
         {
             MoneyControl.BolumParasiEkle(Ucretler[LastYellowLevel-1].YellowLevelUcreti);
             PlayerPrefs.SetFloat("Money", MoneyControl.Money);
-            LastYellowLevel++;
+            LastYellowLevel = _MapResources.NextLevelIndex(LastYellowLevel-1)+1;
             Debug.Log(LastYellowLevel);
             Save();
             _MapResources.MoveYellowMissionAreaTo(LastYellowLevel-1);
@@ -251,7 +251,7 @@ public static bool c = false;
         {
             MoneyControl.BolumParasiEkle(Ucretler[LastWhiteLevel-1].WhiteLevelUcreti);
             PlayerPrefs.SetFloat("Money", MoneyControl.Money);
-            LastWhiteLevel++;
+            LastWhiteLevel = _MapResources.NextLevelIndex(LastWhiteLevel-1)+1;
             Debug.Log(LastWhiteLevel);
             Save();
             _MapResources.MoveWhiteMissionAreaTo(LastWhiteLevel-1);

@@ -18,8 +18,8 @@ public class TimeControl : MonoBehaviour
 
         if(Levels.TimeStart)        //Kırmızı levellerin zaman temposu
         {
-            RedTimeFlow();
             TimeBar.gameObject.SetActive(true);
+            RedTimeFlow();
         }
         else
         {

@@ -168,7 +168,7 @@ public class CityTests : GameTest
     }
 
     [Fact]
-    public void C10_TheNextLevelPaysMovesTheColourOnAndSendsAWhiteScore()
+    public void C10_TheNextLevelPaysMovesTheColourOnWrapsAfterTheLastAndSendsAWhiteScore()
     {
         ToCity();
         Play("Yellow");
@@ -190,6 +190,15 @@ public class CityTests : GameTest
         Do("Levels.NextLevels");
         Assert.False(Shown("YellowLevel2"));
         Assert.True(Shown("YellowMissionArea"));
+
+        Play("Yellow");
+        Park();
+        Do("Levels.UI_NextLevel");
+        Assert.Equal(1, PlayerPrefs.GetInt("LastYellowLevel"));
+        Assert.Equal(Scenes.YellowPositions[0], Object("YellowMissionArea").transform.position);
+        Play("Yellow");
+        Assert.True(Shown("YellowLevel1"));
+        Assert.Equal(0, Logged("Exception"));
         MapResources map = Find<Levels>()._MapResources;
         Assert.Equal(0, map.NextLevelIndex(map.Level.Length - 1));
         Assert.Equal(map.Level.Length - 1, map.PreviousLevelIndex(0));
