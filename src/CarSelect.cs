@@ -96,9 +96,7 @@ public class CarSelect : MonoBehaviour
 	/// </summary>
 	public void UI_EVENT_Left()
 	{
-		CarModifiedStorageContainer carsStorageSet = this.CarsStorageSet;
-		int selectedCarNumber = carsStorageSet.SelectedCarNumber;
-		carsStorageSet.SelectedCarNumber = selectedCarNumber + -1;
+		this.CarsStorageSet.SelectedCarNumber--;
 		if (this.CarsStorageSet.SelectedCarNumber < 0)
 		{
 			this.CarsStorageSet.SelectedCarNumber = this.Cars.Length - 1;
@@ -122,9 +120,7 @@ public class CarSelect : MonoBehaviour
 	/// </summary>
 	public void UI_EVENT_Right()
 	{
-		CarModifiedStorageContainer carsStorageSet = this.CarsStorageSet;
-		int selectedCarNumber = carsStorageSet.SelectedCarNumber;
-		carsStorageSet.SelectedCarNumber = selectedCarNumber + 1;
+		this.CarsStorageSet.SelectedCarNumber++;
 		if (this.CarsStorageSet.SelectedCarNumber > this.Cars.Length - 1)
 		{
 			this.CarsStorageSet.SelectedCarNumber = 0;
