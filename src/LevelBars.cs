@@ -52,19 +52,10 @@ public class LevelBars : MonoBehaviour
 
 	public void LevelModBars()
 	{
-		Transform transform = this.RedLevelBar.transform;
 		// Example: level 10 gives x scale 10/40 = 0.25. Reaching 40 fills the bar.
-		Vector3 localScale = new Vector3((float)Levels.LastRedLevel / 40f, 1f, 1f);
-		this.RedLevelBar.transform.localScale = localScale;
-		transform.localScale = localScale;
-		Transform transform2 = this.YellowLevelBar.transform;
-		localScale = new Vector3((float)Levels.LastYellowLevel / 40f, 1f, 1f);
-		this.YellowLevelBar.transform.localScale = localScale;
-		transform2.localScale = localScale;
-		Transform transform3 = this.WhiteLevelBar.transform;
-		localScale = new Vector3((float)Levels.LastWhiteLevel / 40f, 1f, 1f);
-		this.WhiteLevelBar.transform.localScale = localScale;
-		transform3.localScale = localScale;
+		this.RedLevelBar.transform.localScale = new Vector3(Levels.LastRedLevel / 40f, 1f, 1f);
+		this.YellowLevelBar.transform.localScale = new Vector3(Levels.LastYellowLevel / 40f, 1f, 1f);
+		this.WhiteLevelBar.transform.localScale = new Vector3(Levels.LastWhiteLevel / 40f, 1f, 1f);
 	}
 
 	public void LevelModTexts()
