@@ -12,9 +12,9 @@ public class MapResources : ScriptableObject
     public GameObject YellowMissionAreaPrefab;
     public GameObject RedMissionAreaPrefab;
 
-    private GameObject _WhiteMissionAreaPrefab;
-    private GameObject _YellowMissionAreaPrefab;
-    private GameObject _RedMissionAreaPrefab;
+    private GameObject _WhiteMissionArea;
+    private GameObject _YellowMissionArea;
+    private GameObject _RedMissionArea;
    
     /// <summary>
     /// Index is 0-based, so callers pass their level number minus one. An index outside Level
@@ -22,24 +22,15 @@ public class MapResources : ScriptableObject
     /// </summary>
     public GameObject InstantiateRedLevel(int index)
     {
-    	GameObject def = Level[index].RedLevel;
-       def = Instantiate(def);
-       
-        return def;
+        return Instantiate(Level[index].RedLevel);
     }
      public GameObject InstantiateWhiteLevel(int index)
     {
-    	GameObject def = Level[index].WhiteLevel;
-       def = Instantiate(def);
-       
-        return def;
+        return Instantiate(Level[index].WhiteLevel);
     }
      public GameObject InstantiateYellowLevel(int index)
     {
-    	GameObject def = Level[index].YellowLevel;
-       def = Instantiate(def);
-       
-        return def;
+        return Instantiate(Level[index].YellowLevel);
     }
 
     /// <summary>
@@ -74,15 +65,15 @@ public class MapResources : ScriptableObject
     /// </summary>
     public void InstantiateMissionAreas()
     {
-        _WhiteMissionAreaPrefab = Instantiate(WhiteMissionAreaPrefab);
-        _YellowMissionAreaPrefab = Instantiate(YellowMissionAreaPrefab);
-        _RedMissionAreaPrefab = Instantiate(RedMissionAreaPrefab);
+        _WhiteMissionArea = Instantiate(WhiteMissionAreaPrefab);
+        _YellowMissionArea = Instantiate(YellowMissionAreaPrefab);
+        _RedMissionArea = Instantiate(RedMissionAreaPrefab);
     }
     public void SetActiveMissionAreas(bool active)
     {
-        _WhiteMissionAreaPrefab.SetActive(active);
-        _YellowMissionAreaPrefab.SetActive(active);
-        _RedMissionAreaPrefab.SetActive(active);
+        _WhiteMissionArea.SetActive(active);
+        _YellowMissionArea.SetActive(active);
+        _RedMissionArea.SetActive(active);
     }
 
     /// <summary>
@@ -90,14 +81,14 @@ public class MapResources : ScriptableObject
     /// </summary>
     public void MoveYellowMissionAreaTo(int index)
     {
-        _YellowMissionAreaPrefab.transform.position = YellowMissionsAreaPositions[index];
+        _YellowMissionArea.transform.position = YellowMissionsAreaPositions[index];
     }
     public void MoveRedMissionAreaTo(int index)
     {
-        _RedMissionAreaPrefab.transform.position = RedMissionsAreaPositions[index];
+        _RedMissionArea.transform.position = RedMissionsAreaPositions[index];
     }
     public void MoveWhiteMissionAreaTo(int index)
     {
-        _WhiteMissionAreaPrefab.transform.position = WhiteMissionsAreaPositions[index];
+        _WhiteMissionArea.transform.position = WhiteMissionsAreaPositions[index];
     }
 }
