@@ -99,14 +99,14 @@ public class LevelControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Touching an object tagged "Engel" or "TrafficCar" sets Retry, but only while Levels.c is
-	/// true.
+	/// Touching an object tagged "Engel" or "TrafficCar" sets Retry, but only while
+	/// Levels.CanCrash is true.
 	/// </summary>
 	private void OnCollisionStay(Collision Finish)
 	{
 		if (Finish.gameObject.CompareTag("Engel") || Finish.gameObject.CompareTag("TrafficCar"))
 		{
-			if (Levels.c)
+			if (Levels.CanCrash)
 			{
 				LevelControl.Retry = true;
 			}

@@ -35,7 +35,7 @@ public class Levels : MonoBehaviour
 /// Set while a Red or Yellow level is being played and cleared on every completion, retry, crash or
 /// reset; a White level leaves it false.
 /// </summary>
-public static bool c = false;
+public static bool CanCrash = false;
     private void Start()
     {
         Load();
@@ -43,7 +43,7 @@ public static bool c = false;
         Debug.Log("Last Yellow Level:" + LastYellowLevel);
         Debug.Log("Last White Level:" + LastWhiteLevel);
         
-        c = false;
+        CanCrash = false;
         _MapResources.InstantiateMissionAreas();
         // Mission areas must be instantiated first, because the Move calls use the instances
         // created by InstantiateMissionAreas.
@@ -120,18 +120,18 @@ public static bool c = false;
         if (LevelControl.YellowLevelStart)
         {
             YellowLevelLoad();
-            c = true;
+            CanCrash = true;
 
         }
         else if (LevelControl.RedLevelStart)
         {
             RedLevelLoad();
-            c = true;
+            CanCrash = true;
         }
         else if (LevelControl.WhiteLevelStart)
         {
             WhiteLevelLoad();
-            c = false;
+            CanCrash = false;
         }
 
     }
@@ -188,7 +188,7 @@ public static bool c = false;
         LevelControl.IsParkedAtFront = false;
         LevelControl.IsParkedAtBack = false;
         TimeStart = false;
-        c = false;
+        CanCrash = false;
     }
 
 
@@ -213,7 +213,7 @@ public static bool c = false;
     {
         Crash();
         LevelComplatePanel.SetActive(false);
-        c = false;
+        CanCrash = false;
     }
 
    
@@ -280,7 +280,7 @@ public static bool c = false;
         AdManager.ShowFullscreenAd();
       
         }
-        c = false;
+        CanCrash = false;
     }
 
     public void Crash()
@@ -295,7 +295,7 @@ public static bool c = false;
         // again straight away.
         TimeControl.LastTime = 1;
         
-        c = false;
+        CanCrash = false;
         adRoll = UnityEngine.Random.Range(1, 3);
         if (adRoll == 2){
         AdManager.ShowFullscreenAd();
@@ -315,7 +315,7 @@ public static bool c = false;
         TimeStart = false;
         TimeControl.LastTime = 1;
         
-        c = false;
+        CanCrash = false;
         adRoll = UnityEngine.Random.Range(1, 3);
         if (adRoll == 2){
         AdManager.ShowFullscreenAd();
