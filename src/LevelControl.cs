@@ -23,21 +23,21 @@ public class LevelControl : MonoBehaviour
 	/// The start flags are cleared on every stay tick and set again only while the car is still, so
 	/// they drop as soon as it moves.
 	/// </summary>
-	private void OnTriggerStay(Collider Dat)
+	private void OnTriggerStay(Collider other)
 	{
 		LevelControl.YellowLevelStart = false;
 		LevelControl.RedLevelStart = false;
 		LevelControl.WhiteLevelStart = false;
 		float magnitude = this._Rigidbody.velocity.magnitude;
-		if (Dat.CompareTag("MissionArea"))
+		if (other.CompareTag("MissionArea"))
 		{
 			// "Stopped" means speed below 0.1 units per second.
 			if (magnitude >= 0.1f)
 			{
 				return;
 			}
-			MissionArea component = Dat.GetComponent<MissionArea>();
-			string color = component.Color;
+			MissionArea missionArea = other.GetComponent<MissionArea>();
+			string color = missionArea.Color;
 			// Only "Yellow", "Red" and "White" set a flag; any other value just logs.
 			if (!(color == "Yellow"))
 			{
@@ -60,13 +60,10 @@ public class LevelControl : MonoBehaviour
 				LevelControl.YellowLevelStart = true;
 				Debug.Log("Sarı");
 			}
-			Debug.LogFormat("{0} Bölüm Başlatmak için Tıkla", new object[]
-			{
-				component.Color
-			});
+			Debug.LogFormat("{0} Bölüm Başlatmak için Tıkla", missionArea.Color);
 			return;
 		}
-		if (!Dat.CompareTag("ParkingPoint"))
+		if (!other.CompareTag("ParkingPoint"))
 		{
 			return;
 		}
@@ -74,15 +71,15 @@ public class LevelControl : MonoBehaviour
 		{
 			return;
 		}
-		ParkingPoint component2 = Dat.GetComponent<ParkingPoint>();
+		ParkingPoint parkingPoint = other.GetComponent<ParkingPoint>();
 		// The "B_Finish" place sets IsParkedAtFront and "F_Finish" sets IsParkedAtBack. The names
 		// are crossed, so keep them as they are.
-		if (component2.Place == "B_Finish")
+		if (parkingPoint.Place == "B_Finish")
 		{
 			LevelControl.IsParkedAtFront = true;
 			return;
 		}
-		if (component2.Place == "F_Finish")
+		if (parkingPoint.Place == "F_Finish")
 		{
 			LevelControl.IsParkedAtBack = true;
 		}
@@ -102,9 +99,9 @@ public class LevelControl : MonoBehaviour
 	/// Touching an object tagged "Engel" or "TrafficCar" sets Retry, but only while
 	/// Levels.CanCrash is true.
 	/// </summary>
-	private void OnCollisionStay(Collision Finish)
+	private void OnCollisionStay(Collision collision)
 	{
-		if (Finish.gameObject.CompareTag("Engel") || Finish.gameObject.CompareTag("TrafficCar"))
+		if (collision.gameObject.CompareTag("Engel") || collision.gameObject.CompareTag("TrafficCar"))
 		{
 			if (Levels.CanCrash)
 			{
