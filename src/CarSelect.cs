@@ -166,7 +166,7 @@ public class CarSelect : MonoBehaviour
 			this.CarBuyPanel.gameObject.SetActive(false);
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].CarStatus = true;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Price);
 		}
 	}
 
@@ -184,7 +184,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].F_Bumber.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].F_Bumber.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Front_Bumber[this.CarsStorageSet.SelectedPartNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Front_Bumber[this.CarsStorageSet.SelectedPartNumber].Price);
 		}
 		if (ButtonsController.PartInfo == "RearBumber" && MoneyControl.HasMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Rear_Bumber[this.CarsStorageSet.SelectedPartNumber].Price))
 		{
@@ -192,7 +192,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].R_Bumber.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].R_Bumber.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Rear_Bumber[this.CarsStorageSet.SelectedPartNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Rear_Bumber[this.CarsStorageSet.SelectedPartNumber].Price);
 		}
 		if (ButtonsController.PartInfo == "SideBumber" && MoneyControl.HasMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Side_Bumber[this.CarsStorageSet.SelectedPartNumber].Price))
 		{
@@ -200,7 +200,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Bumber.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Bumber.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Side_Bumber[this.CarsStorageSet.SelectedPartNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Side_Bumber[this.CarsStorageSet.SelectedPartNumber].Price);
 		}
 		if (ButtonsController.PartInfo == "Spolier" && MoneyControl.HasMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Spoiler[this.CarsStorageSet.SelectedPartNumber].Price))
 		{
@@ -208,7 +208,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Spoiler.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Spoiler.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Spoiler[this.CarsStorageSet.SelectedPartNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Spoiler[this.CarsStorageSet.SelectedPartNumber].Price);
 		}
 		if (ButtonsController.PartInfo == "Roof" && MoneyControl.HasMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Roof[this.CarsStorageSet.SelectedPartNumber].Price))
 		{
@@ -216,7 +216,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Roof.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Roof.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Roof[this.CarsStorageSet.SelectedPartNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Roof[this.CarsStorageSet.SelectedPartNumber].Price);
 		}
 		if (ButtonsController.PartInfo == "Mask" && MoneyControl.HasMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Mask[this.CarsStorageSet.SelectedPartNumber].Price))
 		{
@@ -224,7 +224,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Mask.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Mask.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Mask[this.CarsStorageSet.SelectedPartNumber].Price);
+			MoneyControl.SpendMoney(this.Cars[this.CarsStorageSet.SelectedCarNumber].Mask[this.CarsStorageSet.SelectedPartNumber].Price);
 		}
 		// Wheel prices are shared by all cars, unlike body parts, which are priced per car.
 		if (ButtonsController.PartInfo == "Wheel" && MoneyControl.HasMoney(this.WheelPrice[this.CarsStorageSet.SelectedPartNumber]))
@@ -233,7 +233,7 @@ public class CarSelect : MonoBehaviour
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Wheel.PartStatus[this.CarsStorageSet.SelectedPartNumber] = true;
 			this.CarsStorageSet.StorageSet[this.CarsStorageSet.SelectedCarNumber].S_Wheel.LastPartNumber = this.CarsStorageSet.SelectedPartNumber;
 			this.PlayerPrefsCustomSave();
-			MoneyControl.AddMoney(this.WheelPrice[this.CarsStorageSet.SelectedPartNumber]);
+			MoneyControl.SpendMoney(this.WheelPrice[this.CarsStorageSet.SelectedPartNumber]);
 		}
 	}
 
@@ -610,7 +610,7 @@ public class CarSelect : MonoBehaviour
 	{
 		if (MoneyControl.HasMoney(1000f))
 		{
-			MoneyControl.AddMoney(1000f);
+			MoneyControl.SpendMoney(1000f);
 			this.ColorBuy.SetActive(false);
 			this.ActiveCarStorage.CarColor = ColorPicker.ColorToUInt(this.color);
 			this.PlayerPrefsCustomSave();

@@ -39,10 +39,10 @@ public class MoneyControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite its name, this subtracts the value from Money; it is used as a spend. It also
-    /// refreshes the text and saves.
+    /// Takes the value from Money (a negative value pays money in), then refreshes the text and
+    /// saves.
     /// </summary>
-    public static void AddMoney(float value){
+    public static void SpendMoney(float value){
         Money -= value;
         RefreshText();
     }

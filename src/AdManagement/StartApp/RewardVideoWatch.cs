@@ -32,7 +32,7 @@ namespace AdManagement.StartApp
                     Debug.LogFormat("Award video finished: {0}:{1}:{2}", manager, displayed, awarded);
 
                     // A null manager means no manager had a reward video. If a fullscreen ad is
-                    // ready it is shown instead and money changes by -500; otherwise nothing
+                    // ready it is shown instead and money goes up by 500; otherwise nothing
                     // happens.
                     if (manager == null)
                     {
@@ -41,16 +41,16 @@ namespace AdManagement.StartApp
                         OdulluReklamZamani.RewardVideoShowed();
                         AdManager.LoadRewardVideo();
                         AdManager.ShowFullscreenAd();
-                        MoneyControl.AddMoney(-500);
+                        MoneyControl.SpendMoney(-500);
                         Debug.LogErrorFormat("ödüllü video ya sahip admanager yok");
                         return;
                     }
 
-                    // Only an awarded completion changes money, by -1000, and notifies the
+                    // Only an awarded completion changes money, up by 1000, and notifies the
                     // listeners; a shown but unawarded video changes nothing.
                     if (awarded)
                     {
-                        MoneyControl.AddMoney(-1000);
+                        MoneyControl.SpendMoney(-1000);
                         RewardVideoWatchedListeners.Invoke(manager);
                         OdulluReklamZamani.RewardVideoShowed();
                     }
