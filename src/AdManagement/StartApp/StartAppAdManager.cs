@@ -156,7 +156,7 @@ namespace AdManagement.StartApp
         /// </summary>
         public void onVideoCompleted()
         {
-            Debug.LogFormat("Startapp reward video award: {0}:{1}", !(null==Manager), !(null==RewardVideoAction));
+            Debug.LogFormat("Startapp reward video award: {0}:{1}", null != Manager, null != RewardVideoAction);
             if (RewardVideoAction != null)
                 RewardVideoAction(Manager, true, true);
         }
@@ -226,7 +226,7 @@ namespace AdManagement.StartApp
             }
             LoadingFullscreenAd = true;
 
-            StartAppWrapper.loadAd((StartAppWrapper.AdEventListener)new FullscreenAdListener() { Manager = this, AdLoadAction = action });
+            StartAppWrapper.loadAd(new FullscreenAdListener() { Manager = this, AdLoadAction = action });
         }
         /// <summary>
         /// Without a loaded ad this starts a load and reports all flags false to the caller.
@@ -246,7 +246,7 @@ namespace AdManagement.StartApp
             LoadFullscreenAd();
             // The ad is shown before HasFullscreenAd is cleared, so the earlier LoadFullscreenAd
             // call takes the "already loaded" path.
-            StartAppWrapper.showAd((StartAppWrapper.AdDisplayListener)new FullscreenShowListener() { Manager = this, action=adaction });
+            StartAppWrapper.showAd(new FullscreenShowListener() { Manager = this, action=adaction });
 
             // Clearing the flag here lets the next LoadFullscreenAd start a tracked load with the
             // caller's laction.
