@@ -27,8 +27,6 @@ public class OdulluReklamZamani : MonoBehaviour
 
     public static void LoadLastDateTime()
     {
-        var defaultValue = LastRewardVideoShow.Ticks;
-
         var recordedLastRewardValueString = PlayerPrefs.GetString(KEY_LAST_REWARD_VIDEO_DATETIME, null);
 
         // With no record, the last show is placed one day back, so the first video is allowed at
@@ -40,8 +38,7 @@ public class OdulluReklamZamani : MonoBehaviour
         else
         {
             // Int64.Parse throws if the stored string is not a number.
-            defaultValue = Int64.Parse(recordedLastRewardValueString);
-            LastRewardVideoShow = new DateTime(defaultValue);
+            LastRewardVideoShow = new DateTime(Int64.Parse(recordedLastRewardValueString));
         }
     }
 
